@@ -1,0 +1,7 @@
+using Ixtetor.Vcp.Modularity;
+
+namespace Ixtetor.CmsKit.Admin;
+
+public class CmsKitAdminHttpApiClientModule : VcpModule
+{
+}

@@ -1,0 +1,7 @@
+using Ixtetor.Vcp.Modularity;
+
+namespace Ixtetor.CmsKit;
+
+public class CmsKitProCommonHttpApiClientModule : VcpModule
+{
+}

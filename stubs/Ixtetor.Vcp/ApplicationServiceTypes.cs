@@ -1,0 +1,7 @@
+// Replacement for the outside framework Ixtetor.Vcp.
+namespace Ixtetor.Vcp;
+
+public enum ApplicationServiceTypes
+{
+    All
+}

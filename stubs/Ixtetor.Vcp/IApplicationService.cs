@@ -1,0 +1,6 @@
+// Replacement for the outside framework Ixtetor.Vcp.
+namespace Ixtetor.Vcp.Application.Services;
+
+public interface IApplicationService
+{
+}
