@@ -169,7 +169,6 @@ public class JobTests : IAsyncLifetime
         var bob = Assert.Single((await newsletters.GetListAsync(new() { EmailAddress = "BOB" })).Items);
         Assert.Equal(["News"], (await newsletters.GetAsync(bob.Id)).Preferences);
         await newsletters.UpdatePreferencesAsync(new() { EmailAddress = "bob@x.org", PreferenceDetails = [new() { Preference = "Deals", IsSelectedByEmailAddress = true }] });
-
         Assert.Equal(["News", "Deals"], await newsletters.GetNewsletterPreferencesAsync());
         Assert.Equal([false, true], (await newsletters.GetNewsletterPreferencesAsync("bob@x.org")).Select(p => p.IsSelectedByEmailAddress));
     }

@@ -81,8 +81,9 @@ public static class CmsKitAdminServer
         newsletter.MapGet("preferences", (string emailAddress) =>
         {
             var preferences = records.Values.SelectMany(r => r.Preferences).Distinct();
-            return emailAddress == null ? Ok(preferences) : Ok(preferences.Select(p =>
-                new NewsletterPreferenceDetailsDto { Preference = p, IsSelectedByEmailAddress = ByEmail(emailAddress)?.Preferences.Contains(p) == true }));
+            var selected = ByEmail(emailAddress)?.Preferences ?? [];
+            return emailAddress == null ? Ok(preferences)
+                : Ok(preferences.Select(p => new NewsletterPreferenceDetailsDto { Preference = p, IsSelectedByEmailAddress = selected.Contains(p) }));
         });
         newsletter.MapPut("preferences", (UpdatePreferenceInput input) =>
             Record(input.EmailAddress).Preferences = [.. input.PreferenceDetails.Where(d => d.IsSelectedByEmailAddress).Select(d => d.Preference)]);
@@ -100,16 +101,16 @@ public static class CmsKitAdminServer
                 {
                     invalid.Add(row);
                 }
-                else if (!Record(email).Preferences.Contains(preference))
+                else if (Record(email).Preferences is var preferences && !preferences.Contains(preference))
                 {
-                    Record(email).Preferences.Add(preference);
+                    preferences.Add(preference);
                 }
             }
 
             return new ImportNewslettersFromFileOutput { InvalidNewsletterCount = invalid.Count, InvalidNewslettersDownloadToken = Issue(invalid) };
         });
         newsletter.MapGet("import-invalid", (string token) =>
-            issued.GetValueOrDefault(token ?? "") is { } rows ? Csv(rows, "invalid-newsletters.csv") : NotFound($"Unknown token {token}"));
+            issued.GetValueOrDefault(token ?? "") is { } rows ? Csv(rows, "invalid-newsletters.csv") : NotFound("Unknown token"));
         return app;
     }
 
