@@ -3,8 +3,7 @@ using Ixtetor.Vcp.DependencyInjection;
 namespace Ixtetor.CmsKit.Admin.Newsletters;
 
 /// <summary>
-/// The file name spells NewsLetter while the type spells Newsletter; registration goes by the
-/// exposed types, not by the file name.
+/// Replaces any local INewsletterRecordAdminAppService with this remote proxy.
 /// </summary>
 [Dependency(ReplaceServices = true)]
 [ExposeServices(typeof(INewsletterRecordAdminAppService), typeof(NewsletterRecordAdminClientProxy))]
